@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class ButtomMainWorScript : MonoBehaviour
+{
+    // Set while the tile is used in the current trace.
+    public bool ischk;
+}

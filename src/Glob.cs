@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class Glob : MonoBehaviour
+{
+    // Sound on (true) or off.
+    public static bool vs = true;
+}
