@@ -87,14 +87,13 @@ public class GameTests
     [Fact]
     public void SkipRevealsAWordStillToFindAfterTheInterstitial()
     {
-        var p = new Player(1);
-        p.Trace("ART");
+        var p = new Player(7);
         var before = p.Game.StrSpl.ToList();
         Answer(p, "SkipBtn");
         string revealed = before.Except(p.Game.StrSpl).Single();
         Assert.Contains("ad: interstitial closed", SceneHost.Events);
-        Assert.Contains(p.Boxes(), b => b.EndsWith(" " + revealed));
-        Assert.Equal(2, p.Boxes().Count(b => !b.Contains('_')));
+        Assert.Equal(revealed, p.Boxes().Single(b => !b.Contains('_')).Split(' ')[1]);
+        Assert.Equal("OtherFG2_" + GameManager.otherfgcount, Portrait(p));
     }
 
     // y: yes, the no button hidden; n and Y: no and yes, the no button showing; z: pick Zoya.

@@ -89,7 +89,7 @@ namespace UnityEngine
     {
         internal bool awoken, started;
 
-        public void StartCoroutine(IEnumerator routine) { SceneHost.Run(this, routine); }
+        public void StartCoroutine(IEnumerator routine) { SceneHost.Run(routine); }
     }
 
     public class Transform : Component

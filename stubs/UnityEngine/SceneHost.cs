@@ -11,11 +11,11 @@ namespace UnityEngine
 {
     public static class SceneHost
     {
-        public const float FrameTime = 0.05f;
+        const float FrameTime = 0.05f;
         public static readonly List<string> Events = new List<string>();
         internal static readonly List<GameObject> objects = new List<GameObject>();
         static readonly Dictionary<int, Action> builders = new Dictionary<int, Action>();
-        static readonly List<(MonoBehaviour owner, IEnumerator routine, float at, int frame)> routines = new List<(MonoBehaviour, IEnumerator, float, int)>();
+        static readonly List<(IEnumerator routine, float at, int frame)> routines = new List<(IEnumerator, float, int)>();
         static float time;
         static int frame;
         internal static int? pendingLoad;
@@ -59,7 +59,7 @@ namespace UnityEngine
             foreach (var r in routines.Where(r => r.frame < frame && r.at <= time + 1e-4f).ToList())
             {
                 routines.Remove(r);
-                Run(r.owner, r.routine);
+                Run(r.routine);
             }
             time += FrameTime;
             frame++;
@@ -67,11 +67,11 @@ namespace UnityEngine
         }
 
         // Runs a coroutine to its next yield and keeps it waiting there.
-        internal static void Run(MonoBehaviour owner, IEnumerator routine)
+        internal static void Run(IEnumerator routine)
         {
             if (!routine.MoveNext()) return;
             float wait = routine.Current is WaitForSeconds w ? w.seconds : 0f;
-            routines.Add((owner, routine, time + wait, frame));
+            routines.Add((routine, time + wait, frame));
         }
 
         static void Call(MonoBehaviour b, string method)
