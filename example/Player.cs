@@ -76,7 +76,8 @@ public class Player
         Input.buttonUp = up;
         Input.keyHeld = key;
         SceneHost.Step();
-        if (Game != null && Game.KissObj.activeInHierarchy) Kissed = true;
+        var gm = Game;
+        if (gm != null && gm.KissObj.activeInHierarchy) Kissed = true;
     }
 
     // Runs frames until nothing waits any more.
@@ -101,9 +102,10 @@ public class Player
         var boxes = new List<string>();
         foreach (string size in new[] { "Two", "Three", "Four" })
         {
-            for (int i = 1; GameObject.Find(size + i) != null; i++)
+            GameObject box;
+            for (int i = 1; (box = GameObject.Find(size + i)) != null; i++)
             {
-                var slots = GameObject.Find(size + i).transform;
+                var slots = box.transform;
                 var letters = Enumerable.Range(0, slots.childCount).Select(s => slots.GetChild(s).GetComponent<SpriteRenderer>())
                     .Select(r => r.enabled && r.sprite != null ? r.sprite.name : "_");
                 boxes.Add(size + i + " " + string.Concat(letters));
@@ -128,7 +130,7 @@ public class Player
         {
             lines.Add(GameObject.Find("LvlText").GetComponent<Text>().text + "   tiles: " + string.Join(" ", gm.AllBtn.Select(t => t.name)));
             lines.Add("boxes: " + string.Join(", ", Boxes()));
-            if (Shows(gm.GirlsImg.gameObject) && gm.GirlsImg.sprite != null) lines.Add("portrait: " + gm.GirlsImg.sprite?.name);
+            if (Shows(gm.GirlsImg.gameObject) && gm.GirlsImg.sprite != null) lines.Add("portrait: " + gm.GirlsImg.sprite.name);
             var question = GameObject.Find("QutionText");
             if (question != null && Shows(question)) lines.Add("dialogue: " + question.GetComponent<Text>().text);
             if (Shows(gm.EnterNameInput.gameObject)) lines.Add("name field: " + gm.EnterNameInput.text);
