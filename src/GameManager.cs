@@ -96,6 +96,12 @@ public class GameManager : MonoBehaviour
     {
 
         #region Image Indexing
+        // Levels 1 to 6 always start the OtherFG sequence at index 0. Level 7 therefore uses the
+        // first sprite set after Reload has moved past level 6.
+        if (Levelnumber <= 6)
+        {
+            otherfgcount = 0;
+        }
         // Level 5 opens on the first pose of the character chosen by name in level 3; girlcount
         // then steps through that character's pose array as words are solved.
         if (Levelnumber == 5)
@@ -141,12 +147,6 @@ public class GameManager : MonoBehaviour
         else if (Levelnumber > 5)
         {
             GirlsImg.sprite = OtherFG1[otherfgcount];
-        }
-        // Levels 1 to 6 always start the OtherFG sequence at index 0. Level 7 therefore uses the
-        // first sprite set after Reload has moved past level 6.
-        if (Levelnumber <= 6)
-        {
-            otherfgcount = 0;
         }
         Debug.Log("in an" + otherfgcount);
         #endregion
@@ -485,6 +485,11 @@ public class GameManager : MonoBehaviour
                             StrSpl.Remove(checstr);
                         }
                     }
+                    else
+                    {
+                        // No five-letter boxes are built, so a five-letter answer is only taken off the list.
+                        StrSpl.Remove(checstr);
+                    }
                     if (FindObjectOfType<SoundManagerScript>())
                     {
                         FindObjectOfType<SoundManagerScript>().AS.clip = FindObjectOfType<SoundManagerScript>().correct;
@@ -780,9 +785,8 @@ public class GameManager : MonoBehaviour
         if (FindObjectOfType<AdMobManager>())
         {
             FindObjectOfType<AdMobManager>().showInterstitial();
+            FindObjectOfType<AdMobManager>().skip = true;
         }
-        // This line calls AdMobManager without the presence check used on the lines above.
-        FindObjectOfType<AdMobManager>().skip = true;
     }
 
     public void skb()
@@ -919,6 +923,10 @@ public class GameManager : MonoBehaviour
                         GameObject.Find(onstr).transform.GetChild(i).GetComponent<Animator>().enabled = true;
                         StrSpl.Remove(strorg);
                     }
+                }
+                else
+                {
+                    StrSpl.Remove(strorg);
                 }
                 // A skip also advances the portrait sequence, the same as solving the word.
                 if (Levelnumber > 4)

@@ -85,6 +85,21 @@ public class GameTests
     }
 
     [Fact]
+    public void AFiveLetterAnswerIsTakenWhenTracedOrSkippedAndTheLevelEnds()
+    {
+        var p = new Player(19);
+        string five = string.Concat(p.Game.AllBtn.Select(t => t.name));
+        p.Game.StrSpl.Add(five);
+        p.Trace(five);
+        Assert.DoesNotContain(five, p.Game.StrSpl);
+        Assert.Equal("sound: correct", SceneHost.Events.Last());
+        p.Game.StrSpl.Clear();
+        p.Game.StrSpl.Add(five);
+        Answer(p, "SkipBtn");
+        Assert.True(Player.Shows(p.Game.OtherFinalGirl));
+    }
+
+    [Fact]
     public void SkipRevealsAWordStillToFindAfterTheInterstitial()
     {
         var p = new Player(7);
