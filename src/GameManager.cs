@@ -41,7 +41,6 @@ public class GameManager : MonoBehaviour
     public GameObject MainGirlImage;
     public GameObject OtherFinalGirl;
     public LineFactory lineFactory;
-    private Vector2 start;
 
     private Line drawnLine;
 
@@ -209,7 +208,6 @@ public class GameManager : MonoBehaviour
         // four-letter. They are named "Two1", "Two2", ... so that answers fill them in order
         // through the slot counters.
         TotalTwoBox = int.Parse((itemData["levelinfo"][Levelnumber - 1]["towlt"]).ToString());
-        string[] logstr = new string[TotalTwoBox];
         for (int i = 1; i <= TotalTwoBox; i++)
         {
             GameObject btn = Instantiate((Resources.Load("Two") as GameObject));
@@ -223,7 +221,6 @@ public class GameManager : MonoBehaviour
             poscount++;
         }
         TotalThreeBox = int.Parse((itemData["levelinfo"][Levelnumber - 1]["treelt"]).ToString());
-        string[] logstrt = new string[TotalThreeBox];
         for (int i = 1; i <= TotalThreeBox; i++)
         {
             GameObject btn = Instantiate((Resources.Load("Three") as GameObject));
@@ -233,7 +230,6 @@ public class GameManager : MonoBehaviour
             poscount++;
         }
         TotalFourBox = int.Parse((itemData["levelinfo"][Levelnumber - 1]["fourlt"]).ToString());
-        string[] logstrf = new string[TotalFourBox];
         for (int i = 1; i <= TotalFourBox; i++)
         {
             GameObject btn = Instantiate((Resources.Load("Four") as GameObject));
@@ -244,7 +240,6 @@ public class GameManager : MonoBehaviour
         }
         // The count of five-letter boxes is read, but the loop creates no boxes for it.
         int TotalFiveBox = int.Parse((itemData["levelinfo"][Levelnumber - 1]["fivelt"]).ToString());
-        string[] logstrfive = new string[TotalFiveBox];
         for (int i = 1; i <= TotalFiveBox; i++)
         {
 
