@@ -65,12 +65,10 @@ public class GameManager : MonoBehaviour
         }
         Levelnumber = LevelManagerScript.Lvlno;
 
-        string jsonString = string.Empty;
         txt = (TextAsset)Resources.Load("levelinfo", typeof(TextAsset));
         if (txt != null)
         {
-            jsonString = txt.text;
-            itemData = JsonMapper.ToObject(jsonString);
+            itemData = JsonMapper.ToObject(txt.text);
         }
         if (((Screen.width == 1080) && (Screen.height == 2160)) || ((Screen.width == 1440) && (Screen.height == 2960)) || ((Screen.width == 720) && (Screen.height == 1440)))
         {
@@ -151,7 +149,7 @@ public class GameManager : MonoBehaviour
         #endregion
 
         // The skip button is re-enabled on every scene load, whatever state it was left in.
-        GameObject.Find("SkipBtn").gameObject.GetComponent<Button>().interactable = true;
+        GameObject.Find("SkipBtn").GetComponent<Button>().interactable = true;
         OnSpel();
 
     }
@@ -186,7 +184,7 @@ public class GameManager : MonoBehaviour
                 btn.GetComponent<RectTransform>().anchoredPosition = GameObject.Find("ButtomLetterObj").GetComponent<BottomPos>().ButtomLatterPosFive[i];
             }
             btn.name = charArray[i].ToString();
-            AllBtn.Add(btn.gameObject);
+            AllBtn.Add(btn);
 
         }
         #endregion
@@ -267,7 +265,7 @@ public class GameManager : MonoBehaviour
     public int clickcount;
     void Update()
     {
-        GameObject.Find("LvlText").gameObject.GetComponent<Text>().text = "Level : " + Levelnumber.ToString();
+        GameObject.Find("LvlText").GetComponent<Text>().text = "Level : " + Levelnumber.ToString();
         // The level label is rewritten every frame from Levelnumber.
         if (md == 0)
         {
@@ -321,7 +319,6 @@ public class GameManager : MonoBehaviour
                     // starts a fresh line segment from that tile. Earlier segments stay active
                     // until release.
                     Anslist.Add(char.Parse(raycastHit.collider.name));
-                    drawnLine = null;
                     drawnLine = lineFactory.GetLine(mousePosition, mousePosition, .04f, new Color32(255, 255, 255, 255));
                     raycastHit.collider.GetComponent<ButtomMainWorScript>().ischk = true;
                 }
@@ -358,8 +355,7 @@ public class GameManager : MonoBehaviour
 
                 }
 
-                bool cklog = Ansercheck(checstr);
-                if (cklog == true)
+                if (Ansercheck(checstr))
                 {
                     // The box group is picked by answer length. Counters such as Twosplcount name
                     // the next unfilled box and advance only after its last letter is written.
@@ -805,8 +801,7 @@ public class GameManager : MonoBehaviour
             // index.
             int reNum = UnityEngine.Random.Range(0, StrSpl.Count);
             string strorg = StrSpl[reNum];
-            bool cklog = Ansercheck(strorg);
-            if (cklog == true)
+            if (Ansercheck(strorg))
             {
                 SkipAnsChar = strorg.ToCharArray();
                 if (SkipAnsChar.Length <= 2)
@@ -1081,7 +1076,7 @@ public class GameManager : MonoBehaviour
     /// </summary>
     public void Quetion1Method()
     {
-        MainQuetionObj[0].gameObject.SetActive(true);
+        MainQuetionObj[0].SetActive(true);
         CloudObj[0].SetActive(true);
         ButtonObj[0].SetActive(true);
         CloudObj[0].GetComponent<Animator>().SetTrigger("IsIn");
@@ -1110,7 +1105,7 @@ public class GameManager : MonoBehaviour
 
     public void Quetion2Method()
     {
-        MainQuetionObj[1].gameObject.SetActive(true);
+        MainQuetionObj[1].SetActive(true);
         CloudObj[1].SetActive(true);
         ButtonObj[1].SetActive(true);
         CloudObj[1].GetComponent<Animator>().SetTrigger("IsIn");
@@ -1134,7 +1129,7 @@ public class GameManager : MonoBehaviour
 
     public void Quetion3Method()
     {
-        MainQuetionObj[2].gameObject.SetActive(true);
+        MainQuetionObj[2].SetActive(true);
         CloudObj[2].SetActive(true);
         ButtonObj[2].SetActive(true);
         CloudObj[2].GetComponent<Animator>().SetTrigger("IsIn");
@@ -1181,7 +1176,7 @@ public class GameManager : MonoBehaviour
     public void Quetion4Method()
     {
 
-        MainQuetionObj[3].gameObject.SetActive(true);
+        MainQuetionObj[3].SetActive(true);
         CloudObj[3].SetActive(true);
         ButtonObj[3].SetActive(true);
         CloudObj[3].GetComponent<Animator>().SetTrigger("IsIn");
