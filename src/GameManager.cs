@@ -193,11 +193,11 @@ public class GameManager : MonoBehaviour
         // TotalSpl must equal the number of WordN entries for this level. The level is won when
         // StrSpl is emptied, so an answer that was listed but can't be formed keeps the level from
         // ending.
-        int lentgthspl = int.Parse((itemData["levelinfo"][Levelnumber - 1]["TotalSpl"]).ToString());
-        for (int k = 1; k <= lentgthspl; k++)
+        int totalspl = int.Parse((itemData["levelinfo"][Levelnumber - 1]["TotalSpl"]).ToString());
+        for (int k = 1; k <= totalspl; k++)
         {
-            string workin = "Word" + k;
-            StrSpl.Add((itemData["level"][Levelnumber - 1][workin]).ToString());
+            string wordkey = "Word" + k;
+            StrSpl.Add((itemData["level"][Levelnumber - 1][wordkey]).ToString());
         }
         #endregion
 
@@ -258,16 +258,16 @@ public class GameManager : MonoBehaviour
 
     #region NormalUpdate
     /// <summary>
-    /// md becomes 1 after the first back-key press, so the fade and scene load are started only
-    /// once even though GetKey stays true while the key is held.
+    /// escapecount becomes 1 after the first back-key press, so the fade and scene load are started
+    /// only once even though GetKey stays true while the key is held.
     /// </summary>
-    int md = 0;
+    int escapecount = 0;
     public int clickcount;
     void Update()
     {
         GameObject.Find("LvlText").GetComponent<Text>().text = "Level : " + Levelnumber.ToString();
         // The level label is rewritten every frame from Levelnumber.
-        if (md == 0)
+        if (escapecount == 0)
         {
 
             if (Input.GetKey(KeyCode.Escape))
@@ -278,7 +278,7 @@ public class GameManager : MonoBehaviour
                 }
                 GameObject.Find("FadeObj").GetComponent<Animator>().SetTrigger("IsIn");
                 StartCoroutine(WaitforEscape());
-                md = md + 1;
+                escapecount = escapecount + 1;
             }
         }
 
@@ -760,9 +760,9 @@ public class GameManager : MonoBehaviour
     /// </summary>
     public bool Ansercheck(string str)
     {
-        for (int iwe = 0; iwe < StrSpl.Count; iwe++)
+        for (int i = 0; i < StrSpl.Count; i++)
         {
-            if (StrSpl[iwe] == str)
+            if (StrSpl[i] == str)
             {
                 return true;
             }
@@ -791,7 +791,7 @@ public class GameManager : MonoBehaviour
     }
     /// <summary>
     /// Reveals one random unsolved word, using the same box filling and slot counters as a traced
-    /// answer. Because strorg is taken from StrSpl, the Ansercheck call always succeeds here.
+    /// answer. Because skipword is taken from StrSpl, the Ansercheck call always succeeds here.
     /// </summary>
     public void SkipBtnClickEvent()
     {
@@ -800,10 +800,10 @@ public class GameManager : MonoBehaviour
             // Random.Range with int arguments excludes the upper bound, so reNum is always a valid
             // index.
             int reNum = UnityEngine.Random.Range(0, StrSpl.Count);
-            string strorg = StrSpl[reNum];
-            if (Ansercheck(strorg))
+            string skipword = StrSpl[reNum];
+            if (Ansercheck(skipword))
             {
-                SkipAnsChar = strorg.ToCharArray();
+                SkipAnsChar = skipword.ToCharArray();
                 if (SkipAnsChar.Length <= 2)
                 {
                     for (int i = 0; i < SkipAnsChar.Length; i++)
@@ -831,7 +831,7 @@ public class GameManager : MonoBehaviour
                             }
                         }
                         GameObject.Find(onstr).transform.GetChild(i).GetComponent<Animator>().enabled = true;
-                        StrSpl.Remove(strorg);
+                        StrSpl.Remove(skipword);
                     }
                 }
                 else if (SkipAnsChar.Length <= 3)
@@ -867,7 +867,7 @@ public class GameManager : MonoBehaviour
                             }
                         }
                         GameObject.Find(onstr).transform.GetChild(i).GetComponent<Animator>().enabled = true;
-                        StrSpl.Remove(strorg);
+                        StrSpl.Remove(skipword);
                     }
                 }
                 else if (SkipAnsChar.Length <= 4)
@@ -911,12 +911,12 @@ public class GameManager : MonoBehaviour
                             }
                         }
                         GameObject.Find(onstr).transform.GetChild(i).GetComponent<Animator>().enabled = true;
-                        StrSpl.Remove(strorg);
+                        StrSpl.Remove(skipword);
                     }
                 }
                 else
                 {
-                    StrSpl.Remove(strorg);
+                    StrSpl.Remove(skipword);
                 }
                 // A skip also advances the portrait sequence, the same as solving the word.
                 if (Levelnumber > 4)
@@ -1004,11 +1004,11 @@ public class GameManager : MonoBehaviour
                 }
             }
             GameObject.Find("FadeObj").GetComponent<Animator>().SetTrigger("IsIn");
-            StartCoroutine(WaitRLD());
+            StartCoroutine(WaitReload());
         }
     }
 
-    IEnumerator WaitRLD()
+    IEnumerator WaitReload()
     {
         yield return new WaitForSeconds(.6f);
         clickcount = 0;
@@ -1030,7 +1030,7 @@ public class GameManager : MonoBehaviour
             }
 
             GameObject.Find("FadeObj").GetComponent<Animator>().SetTrigger("IsIn");
-            StartCoroutine(WaitRLD());
+            StartCoroutine(WaitReload());
         }
     }
     public void RBClick()
@@ -1046,7 +1046,7 @@ public class GameManager : MonoBehaviour
             }
 
             GameObject.Find("FadeObj").GetComponent<Animator>().SetTrigger("IsIn");
-            StartCoroutine(WaitRLD());
+            StartCoroutine(WaitReload());
         }
     }
     public int quetioncount;
