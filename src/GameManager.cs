@@ -161,8 +161,8 @@ public class GameManager : MonoBehaviour
     /// </summary>
     public void OnSpel()
     {
-        string onstr = ((itemData["level"][Levelnumber - 1]["Word0"]).ToString());
-        char[] charArray = onstr.ToCharArray();
+        string word0 = ((itemData["level"][Levelnumber - 1]["Word0"]).ToString());
+        char[] charArray = word0.ToCharArray();
 
         #region Buttom Letter gernerate
         // Each letter loads a prefab named after that single character. The tile is renamed to the
@@ -366,28 +366,28 @@ public class GameManager : MonoBehaviour
                     {
                         for (int i = 0; i < Anschar.Length; i++)
                         {
-                            string onstr = "Two" + Twosplcount;
+                            string boxname = "Two" + Twosplcount;
                             Sprite sprite = Resources.Load<Sprite>("ABCD/" + Anschar[i].ToString());
                             if (i == 0)
                             {
-                                if (GameObject.Find(onstr))
+                                if (GameObject.Find(boxname))
                                 {
-                                    GameObject.Find(onstr).transform.GetChild(i).GetComponent<SpriteRenderer>().sprite = sprite;
-                                    GameObject.Find(onstr).transform.GetChild(i).localScale = new Vector3(0.65f, 0.65f, 1);
+                                    GameObject.Find(boxname).transform.GetChild(i).GetComponent<SpriteRenderer>().sprite = sprite;
+                                    GameObject.Find(boxname).transform.GetChild(i).localScale = new Vector3(0.65f, 0.65f, 1);
                                 }
                             }
                             else
                             {
-                                if (GameObject.Find(onstr))
+                                if (GameObject.Find(boxname))
                                 {
-                                    GameObject.Find(onstr).transform.GetChild(i).GetComponent<SpriteRenderer>().sprite = sprite;
-                                    GameObject.Find(onstr).transform.GetChild(i).localScale = new Vector3(0.65f, 0.65f, 1);
+                                    GameObject.Find(boxname).transform.GetChild(i).GetComponent<SpriteRenderer>().sprite = sprite;
+                                    GameObject.Find(boxname).transform.GetChild(i).localScale = new Vector3(0.65f, 0.65f, 1);
                                     Twosplcount = Twosplcount + 1;
                                 }
                             }
 
-                            GameObject.Find(onstr).transform.GetChild(i).GetComponent<SpriteRenderer>().enabled = true;
-                            GameObject.Find(onstr).transform.GetChild(i).GetComponent<Animator>().enabled = true;
+                            GameObject.Find(boxname).transform.GetChild(i).GetComponent<SpriteRenderer>().enabled = true;
+                            GameObject.Find(boxname).transform.GetChild(i).GetComponent<Animator>().enabled = true;
                             // Remove runs once per letter. Only the first call finds the word;
                             // later calls remove nothing unless StrSpl holds the same word more
                             // than once.
@@ -398,36 +398,36 @@ public class GameManager : MonoBehaviour
                     {
                         for (int i = 0; i < Anschar.Length; i++)
                         {
-                            string onstr = "Three" + ThrScount;
+                            string boxname = "Three" + ThrScount;
                             Sprite sprite = Resources.Load<Sprite>("ABCD/" + Anschar[i].ToString());
                             if (i == 0)
                             {
-                                if (GameObject.Find(onstr))
+                                if (GameObject.Find(boxname))
                                 {
-                                    GameObject.Find(onstr).transform.GetChild(i).GetComponent<SpriteRenderer>().sprite = sprite;
-                                    GameObject.Find(onstr).transform.GetChild(i).localScale = new Vector3(0.65f, 0.65f, 1);
+                                    GameObject.Find(boxname).transform.GetChild(i).GetComponent<SpriteRenderer>().sprite = sprite;
+                                    GameObject.Find(boxname).transform.GetChild(i).localScale = new Vector3(0.65f, 0.65f, 1);
                                 }
                             }
                             else if (i == 1)
                             {
-                                if (GameObject.Find(onstr))
+                                if (GameObject.Find(boxname))
                                 {
-                                    GameObject.Find(onstr).transform.GetChild(i).GetComponent<SpriteRenderer>().sprite = sprite;
-                                    GameObject.Find(onstr).transform.GetChild(i).localScale = new Vector3(0.65f, 0.65f, 1);
+                                    GameObject.Find(boxname).transform.GetChild(i).GetComponent<SpriteRenderer>().sprite = sprite;
+                                    GameObject.Find(boxname).transform.GetChild(i).localScale = new Vector3(0.65f, 0.65f, 1);
                                 }
                             }
                             else
                             {
-                                if (GameObject.Find(onstr))
+                                if (GameObject.Find(boxname))
                                 {
-                                    GameObject.Find(onstr).transform.GetChild(i).GetComponent<SpriteRenderer>().sprite = sprite;
-                                    GameObject.Find(onstr).transform.GetChild(i).localScale = new Vector3(0.65f, 0.65f, 1);
+                                    GameObject.Find(boxname).transform.GetChild(i).GetComponent<SpriteRenderer>().sprite = sprite;
+                                    GameObject.Find(boxname).transform.GetChild(i).localScale = new Vector3(0.65f, 0.65f, 1);
                                     ThrScount = ThrScount + 1;
 
                                 }
                             }
-                            GameObject.Find(onstr).transform.GetChild(i).GetComponent<SpriteRenderer>().enabled = true;
-                            GameObject.Find(onstr).transform.GetChild(i).GetComponent<Animator>().enabled = true;
+                            GameObject.Find(boxname).transform.GetChild(i).GetComponent<SpriteRenderer>().enabled = true;
+                            GameObject.Find(boxname).transform.GetChild(i).GetComponent<Animator>().enabled = true;
                             StrSpl.Remove(checstr);
                         }
                     }
@@ -435,44 +435,44 @@ public class GameManager : MonoBehaviour
                     {
                         for (int i = 0; i < Anschar.Length; i++)
                         {
-                            string onstr = "Four" + FourScount;
+                            string boxname = "Four" + FourScount;
                             Sprite sprite = Resources.Load<Sprite>("ABCD/" + Anschar[i].ToString());
                             if (i == 0)
                             {
-                                if (GameObject.Find(onstr))
+                                if (GameObject.Find(boxname))
                                 {
-                                    GameObject.Find(onstr).transform.GetChild(i).GetComponent<SpriteRenderer>().sprite = sprite;
-                                    GameObject.Find(onstr).transform.GetChild(i).localScale = new Vector3(0.65f, 0.65f, 1);
+                                    GameObject.Find(boxname).transform.GetChild(i).GetComponent<SpriteRenderer>().sprite = sprite;
+                                    GameObject.Find(boxname).transform.GetChild(i).localScale = new Vector3(0.65f, 0.65f, 1);
                                 }
                             }
                             else if (i == 1)
                             {
-                                if (GameObject.Find(onstr))
+                                if (GameObject.Find(boxname))
                                 {
-                                    GameObject.Find(onstr).transform.GetChild(i).GetComponent<SpriteRenderer>().sprite = sprite;
-                                    GameObject.Find(onstr).transform.GetChild(i).localScale = new Vector3(0.65f, 0.65f, 1);
+                                    GameObject.Find(boxname).transform.GetChild(i).GetComponent<SpriteRenderer>().sprite = sprite;
+                                    GameObject.Find(boxname).transform.GetChild(i).localScale = new Vector3(0.65f, 0.65f, 1);
                                 }
                             }
                             else if (i == 2)
                             {
-                                if (GameObject.Find(onstr))
+                                if (GameObject.Find(boxname))
                                 {
-                                    GameObject.Find(onstr).transform.GetChild(i).GetComponent<SpriteRenderer>().sprite = sprite;
-                                    GameObject.Find(onstr).transform.GetChild(i).localScale = new Vector3(0.65f, 0.65f, 1);
+                                    GameObject.Find(boxname).transform.GetChild(i).GetComponent<SpriteRenderer>().sprite = sprite;
+                                    GameObject.Find(boxname).transform.GetChild(i).localScale = new Vector3(0.65f, 0.65f, 1);
                                 }
                             }
                             else
                             {
-                                if (GameObject.Find(onstr))
+                                if (GameObject.Find(boxname))
                                 {
-                                    GameObject.Find(onstr).transform.GetChild(i).GetComponent<SpriteRenderer>().sprite = sprite;
-                                    GameObject.Find(onstr).transform.GetChild(i).localScale = new Vector3(0.65f, 0.65f, 1);
+                                    GameObject.Find(boxname).transform.GetChild(i).GetComponent<SpriteRenderer>().sprite = sprite;
+                                    GameObject.Find(boxname).transform.GetChild(i).localScale = new Vector3(0.65f, 0.65f, 1);
                                     FourScount = FourScount + 1;
 
                                 }
                             }
-                            GameObject.Find(onstr).transform.GetChild(i).GetComponent<SpriteRenderer>().enabled = true;
-                            GameObject.Find(onstr).transform.GetChild(i).GetComponent<Animator>().enabled = true;
+                            GameObject.Find(boxname).transform.GetChild(i).GetComponent<SpriteRenderer>().enabled = true;
+                            GameObject.Find(boxname).transform.GetChild(i).GetComponent<Animator>().enabled = true;
                             StrSpl.Remove(checstr);
                         }
                     }
@@ -808,29 +808,29 @@ public class GameManager : MonoBehaviour
                 {
                     for (int i = 0; i < SkipAnsChar.Length; i++)
                     {
-                        string onstr = "Two" + Twosplcount;
+                        string boxname = "Two" + Twosplcount;
                         Sprite sprite = Resources.Load<Sprite>("ABCD/" + SkipAnsChar[i].ToString());
                         // Here the renderer is enabled before the box is null-checked, unlike the
                         // traced-answer path.
-                        GameObject.Find(onstr).transform.GetChild(i).GetComponent<SpriteRenderer>().enabled = true;
+                        GameObject.Find(boxname).transform.GetChild(i).GetComponent<SpriteRenderer>().enabled = true;
                         if (i == 0)
                         {
-                            if (GameObject.Find(onstr))
+                            if (GameObject.Find(boxname))
                             {
-                                GameObject.Find(onstr).transform.GetChild(i).GetComponent<SpriteRenderer>().sprite = sprite;
-                                GameObject.Find(onstr).transform.GetChild(i).localScale = new Vector3(0.65f, 0.65f, 1);
+                                GameObject.Find(boxname).transform.GetChild(i).GetComponent<SpriteRenderer>().sprite = sprite;
+                                GameObject.Find(boxname).transform.GetChild(i).localScale = new Vector3(0.65f, 0.65f, 1);
                             }
                         }
                         else
                         {
-                            if (GameObject.Find(onstr))
+                            if (GameObject.Find(boxname))
                             {
-                                GameObject.Find(onstr).transform.GetChild(i).GetComponent<SpriteRenderer>().sprite = sprite;
-                                GameObject.Find(onstr).transform.GetChild(i).localScale = new Vector3(0.65f, 0.65f, 1);
+                                GameObject.Find(boxname).transform.GetChild(i).GetComponent<SpriteRenderer>().sprite = sprite;
+                                GameObject.Find(boxname).transform.GetChild(i).localScale = new Vector3(0.65f, 0.65f, 1);
                                 Twosplcount++;
                             }
                         }
-                        GameObject.Find(onstr).transform.GetChild(i).GetComponent<Animator>().enabled = true;
+                        GameObject.Find(boxname).transform.GetChild(i).GetComponent<Animator>().enabled = true;
                         StrSpl.Remove(skipword);
                     }
                 }
@@ -838,35 +838,35 @@ public class GameManager : MonoBehaviour
                 {
                     for (int i = 0; i < SkipAnsChar.Length; i++)
                     {
-                        string onstr = "Three" + ThrScount;
+                        string boxname = "Three" + ThrScount;
                         Sprite sprite = Resources.Load<Sprite>("ABCD/" + SkipAnsChar[i].ToString());
-                        GameObject.Find(onstr).transform.GetChild(i).GetComponent<SpriteRenderer>().enabled = true;
+                        GameObject.Find(boxname).transform.GetChild(i).GetComponent<SpriteRenderer>().enabled = true;
                         if (i == 0)
                         {
-                            if (GameObject.Find(onstr))
+                            if (GameObject.Find(boxname))
                             {
-                                GameObject.Find(onstr).transform.GetChild(i).GetComponent<SpriteRenderer>().sprite = sprite;
-                                GameObject.Find(onstr).transform.GetChild(i).localScale = new Vector3(0.65f, 0.65f, 1);
+                                GameObject.Find(boxname).transform.GetChild(i).GetComponent<SpriteRenderer>().sprite = sprite;
+                                GameObject.Find(boxname).transform.GetChild(i).localScale = new Vector3(0.65f, 0.65f, 1);
                             }
                         }
                         else if (i == 1)
                         {
-                            if (GameObject.Find(onstr))
+                            if (GameObject.Find(boxname))
                             {
-                                GameObject.Find(onstr).transform.GetChild(i).GetComponent<SpriteRenderer>().sprite = sprite;
-                                GameObject.Find(onstr).transform.GetChild(i).localScale = new Vector3(0.65f, 0.65f, 1);
+                                GameObject.Find(boxname).transform.GetChild(i).GetComponent<SpriteRenderer>().sprite = sprite;
+                                GameObject.Find(boxname).transform.GetChild(i).localScale = new Vector3(0.65f, 0.65f, 1);
                             }
                         }
                         else
                         {
-                            if (GameObject.Find(onstr))
+                            if (GameObject.Find(boxname))
                             {
-                                GameObject.Find(onstr).transform.GetChild(i).GetComponent<SpriteRenderer>().sprite = sprite;
-                                GameObject.Find(onstr).transform.GetChild(i).localScale = new Vector3(0.65f, 0.65f, 1);
+                                GameObject.Find(boxname).transform.GetChild(i).GetComponent<SpriteRenderer>().sprite = sprite;
+                                GameObject.Find(boxname).transform.GetChild(i).localScale = new Vector3(0.65f, 0.65f, 1);
                                 ThrScount++;
                             }
                         }
-                        GameObject.Find(onstr).transform.GetChild(i).GetComponent<Animator>().enabled = true;
+                        GameObject.Find(boxname).transform.GetChild(i).GetComponent<Animator>().enabled = true;
                         StrSpl.Remove(skipword);
                     }
                 }
@@ -874,43 +874,43 @@ public class GameManager : MonoBehaviour
                 {
                     for (int i = 0; i < SkipAnsChar.Length; i++)
                     {
-                        string onstr = "Four" + FourScount;
+                        string boxname = "Four" + FourScount;
                         Sprite sprite = Resources.Load<Sprite>("ABCD/" + SkipAnsChar[i].ToString());
-                        GameObject.Find(onstr).transform.GetChild(i).GetComponent<SpriteRenderer>().enabled = true;
+                        GameObject.Find(boxname).transform.GetChild(i).GetComponent<SpriteRenderer>().enabled = true;
                         if (i == 0)
                         {
-                            if (GameObject.Find(onstr))
+                            if (GameObject.Find(boxname))
                             {
-                                GameObject.Find(onstr).transform.GetChild(i).GetComponent<SpriteRenderer>().sprite = sprite;
-                                GameObject.Find(onstr).transform.GetChild(i).localScale = new Vector3(0.65f, 0.65f, 1);
+                                GameObject.Find(boxname).transform.GetChild(i).GetComponent<SpriteRenderer>().sprite = sprite;
+                                GameObject.Find(boxname).transform.GetChild(i).localScale = new Vector3(0.65f, 0.65f, 1);
                             }
                         }
                         else if (i == 1)
                         {
-                            if (GameObject.Find(onstr))
+                            if (GameObject.Find(boxname))
                             {
-                                GameObject.Find(onstr).transform.GetChild(i).GetComponent<SpriteRenderer>().sprite = sprite;
-                                GameObject.Find(onstr).transform.GetChild(i).localScale = new Vector3(0.65f, 0.65f, 1);
+                                GameObject.Find(boxname).transform.GetChild(i).GetComponent<SpriteRenderer>().sprite = sprite;
+                                GameObject.Find(boxname).transform.GetChild(i).localScale = new Vector3(0.65f, 0.65f, 1);
                             }
                         }
                         else if (i == 2)
                         {
-                            if (GameObject.Find(onstr))
+                            if (GameObject.Find(boxname))
                             {
-                                GameObject.Find(onstr).transform.GetChild(i).GetComponent<SpriteRenderer>().sprite = sprite;
-                                GameObject.Find(onstr).transform.GetChild(i).localScale = new Vector3(0.65f, 0.65f, 1);
+                                GameObject.Find(boxname).transform.GetChild(i).GetComponent<SpriteRenderer>().sprite = sprite;
+                                GameObject.Find(boxname).transform.GetChild(i).localScale = new Vector3(0.65f, 0.65f, 1);
                             }
                         }
                         else
                         {
-                            if (GameObject.Find(onstr))
+                            if (GameObject.Find(boxname))
                             {
-                                GameObject.Find(onstr).transform.GetChild(i).GetComponent<SpriteRenderer>().sprite = sprite;
-                                GameObject.Find(onstr).transform.GetChild(i).localScale = new Vector3(0.65f, 0.65f, 1);
+                                GameObject.Find(boxname).transform.GetChild(i).GetComponent<SpriteRenderer>().sprite = sprite;
+                                GameObject.Find(boxname).transform.GetChild(i).localScale = new Vector3(0.65f, 0.65f, 1);
                                 FourScount++;
                             }
                         }
-                        GameObject.Find(onstr).transform.GetChild(i).GetComponent<Animator>().enabled = true;
+                        GameObject.Find(boxname).transform.GetChild(i).GetComponent<Animator>().enabled = true;
                         StrSpl.Remove(skipword);
                     }
                 }
